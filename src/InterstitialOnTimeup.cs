@@ -1,0 +1,29 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+
+public class InterstitialOnTimeup : MonoBehaviour {
+
+    private InterstitialAd interstitial;
+
+    public void PreloadInterstitial()
+    {
+        interstitial = MyInterstitial.RequestInterstitial();
+    }
+
+    public bool IsLoading()
+    {
+        // True once any ad has been requested, whether or not it has finished loading.
+        return ((interstitial != null) ? true : false);
+    }
+
+    public void Show()
+    {
+        // Does nothing if the ad has not finished loading.
+        if (interstitial.IsLoaded())
+        {
+            interstitial.Show();
+        }
+    }
+
+
+}
