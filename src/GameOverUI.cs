@@ -45,7 +45,7 @@ public class GameOverUI : MonoBehaviour {
 
 	public void OnRateApp()
 	{
-		Application.OpenURL("market://details?id=com.example.motocross");
+		Application.OpenURL("market://details?id=com.quanero.motocross");
 	}
 
 }
