@@ -313,7 +313,6 @@ namespace UnityEngine.SceneManagement
 			PlayerPrefs.ints.Clear();
 			Time.now = 0;
 			Application.quit = false;
-			requested = -1;
 			Load(0);
 		}
 
