@@ -21,6 +21,11 @@ public static class Program
 		{
 			Screen.height = int.Parse(args[option + 1]);
 		}
+		option = Array.IndexOf(args, "-screen-dpi");
+		if (option >= 0)
+		{
+			Screen.dpi = float.Parse(args[option + 1], CultureInfo.InvariantCulture);
+		}
 		string line;
 		while ((line = Console.ReadLine()) != null && Step(line))
 		{
@@ -28,12 +33,13 @@ public static class Program
 	}
 
 	/// <summary>
-	/// A fresh run: ads fill again, the screen is 480 high and scene 0 is loaded.
+	/// A fresh run: ads fill again, the screen is 480 high at 160 dpi and scene 0 is loaded.
 	/// </summary>
 	public static void Start()
 	{
 		AdClient.fill = true;
 		Screen.height = 480;
+		Screen.dpi = 160;
 		SceneManager.Start(("Loading", BuildLoading), ("MainMenu", BuildMainMenu), ("Game", BuildGame), ("GameOver", BuildGameOver));
 	}
 

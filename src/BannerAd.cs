@@ -34,7 +34,7 @@ public class BannerAd : MonoBehaviour
 
 	private void HandleAdLoaded(object sender, EventArgs e)
 	{
-		int bannerHeight = GetBannerHeight();
+		int bannerHeight = (int)(GetBannerHeight() * Screen.dpi / 160f);
 		// The margin is 20/90 of the banner height. For example, 90 gives 20, and 50 gives 11
 		// after truncation.
 		int margin = (int)(20 * bannerHeight / 90f);
@@ -57,12 +57,13 @@ public class BannerAd : MonoBehaviour
 
 	private int GetBannerHeight()
 	{
-		// Approximate banner heights in pixels, chosen by screen height.
-		if (Screen.height <= 400)
+		// Approximate banner heights in dp, chosen by screen height in dp (a dp is a pixel at 160 dpi).
+		float dpHeight = Screen.height * 160f / Screen.dpi;
+		if (dpHeight <= 400)
 		{
 			return 32;
 		}
-		else if (Screen.height > 400 && Screen.height <= 720)
+		else if (dpHeight > 400 && dpHeight <= 720)
 		{
 			return 50;
 		}
@@ -74,16 +75,17 @@ public class BannerAd : MonoBehaviour
 
 	void OnLevelWasLoaded(int level)
 	{
-		// Only scene index 2 keeps this object.
+		// Only scene index 2 keeps this object and its banner.
 		if (level != 2)
 		{
 			// Destroy the whole GameObject that carries this script
 			Destroy(gameObject);
 		}
 
-		if (bannerView != null)
+		if (level != 2 && bannerView != null)
 		{
 			bannerView.Hide();
+			bannerView.Destroy();
 		}
 	}
 }

@@ -90,13 +90,15 @@ public class GameTests
 	}
 
 	[Theory]
-	[InlineData(400, AdPosition.Top, "x", 39)]
-	[InlineData(720, AdPosition.Bottom, "x", 61)]
-	[InlineData(721, AdPosition.Top, "x", 110)]
-	[InlineData(480, AdPosition.Bottom, "", 0)]
-	public void BannerHeightFollowsTheScreenAndItsPosition(int height, AdPosition position, string id, int taken)
+	[InlineData(400, 160, AdPosition.Top, "x", 39)]
+	[InlineData(720, 160, AdPosition.Bottom, "x", 61)]
+	[InlineData(721, 160, AdPosition.Top, "x", 110)]
+	[InlineData(1920, 480, AdPosition.Bottom, "x", 183)]
+	[InlineData(480, 160, AdPosition.Bottom, "", 0)]
+	public void BannerHeightFollowsTheScreenAndItsPosition(int height, float dpi, AdPosition position, string id, int taken)
 	{
 		Screen.height = height;
+		Screen.dpi = dpi;
 		ToGame();
 		BannerAd banner = GameObject.Find("BannerAd").GetComponent<BannerAd>();
 		banner.adPosition = position;

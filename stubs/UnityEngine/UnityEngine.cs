@@ -208,6 +208,7 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int height = 480;
+		public static float dpi = 160;
 	}
 
 	public static class Time

@@ -33,6 +33,11 @@ namespace GoogleMobileAds.Api
             client.HideBannerView();
         }
 
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
+
         void IAdListener.FireAdLoaded()
         {
             if (AdLoaded != null)
