@@ -80,12 +80,12 @@ public class BannerAd : MonoBehaviour
 		{
 			// Destroy the whole GameObject that carries this script
 			Destroy(gameObject);
-		}
 
-		if (level != 2 && bannerView != null)
-		{
-			bannerView.Hide();
-			bannerView.Destroy();
+			if (bannerView != null)
+			{
+				bannerView.Hide();
+				bannerView.Destroy();
+			}
 		}
 	}
 }
