@@ -13,7 +13,7 @@ public class InterstitialOnTimeup : MonoBehaviour {
     public bool IsLoading()
     {
         // True once any ad has been requested, whether or not it has finished loading.
-        return ((interstitial != null) ? true : false);
+        return interstitial != null;
     }
 
     public void Show()
