@@ -42,15 +42,13 @@ public class BannerAd : MonoBehaviour
 		if (adPosition == AdPosition.Top)
 		{
 			// Shrink the camera so the banner at the top of the screen stays free.
-			float value = (float)(bannerHeight + margin) / (float)Screen.height;
-			float newHeight = 1f - value;
+			float newHeight = 1f - (float)(bannerHeight + margin) / Screen.height;
 			mainCamera.rect = new Rect(0f, 0f, 1f, newHeight);
 		}
 		else
 		{
 			// Shrink the camera so the banner at the bottom of the screen stays free.
-			float value = (float)(bannerHeight + margin) / (float)Screen.height;
-			float newHeight = 1f - value;
+			float newHeight = 1f - (float)(bannerHeight + margin) / Screen.height;
 			mainCamera.rect = new Rect(0f, 1f - newHeight, 1f, newHeight);
 		}
 	}
